@@ -19,6 +19,9 @@ public class Config {
     public const string TAG_MYSTERYBOX = "mysterybox";
     public const string TAG_BOOM_FLY = "boom_fly";
 
+    public const int GUEST = 0; // account types
+    public const int GOOGLE = 1;
+
     public static bool visitHomeWithAds = false;
 
     /// <summary>

@@ -513,6 +513,17 @@ public class GameManager : MonoBehaviour {
 		processContinueGame();
 	}
 	
+	public void ClickNextLevel() {
+		PlaySound.instance.playTouch();
+		Config.loadCurrentLevel();
+	}
+	
+	public void ClickHome() {
+		PlaySound.instance.playTouch();
+		Time.timeScale = 1;
+		Config.loadScene("Title");
+	}
+	
 	public void processContinueGame() {
 		isPausingGame = false;
 		Time.timeScale = 1;

@@ -107,6 +107,11 @@ public class PicItem : MonoBehaviour
     {
         return _y;
     }
+    void OnMouseDown()
+    {
+        PicBoard.instance.clickPic(this);
+    }
+
     public Vector2 getBoardPos()
     {
         return new Vector2(_x, _y);
