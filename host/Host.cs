@@ -68,11 +68,16 @@ public static class Host
             .OrderBy(c => !c.gameObject.activeInHierarchy).ToArray();
     }
 
-    /// <summary>A button: calls the method with the arguments, which are ints, strings or the component's own field of that name.</summary>
+    /// <summary>A button (unless it is off): calls the method with the arguments, which are ints, strings or the
+    /// component's own field of that name.</summary>
     static void click(string name, string method, string[] args)
     {
         object target = find(name).FirstOrDefault(c => c.GetType().GetMethod(method) != null);
-        target ??= Engine.all().First(g => g.name == name);
+        target ??= Engine.all().FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("nothing named " + name);
+        if (target is Component c && c.GetComponent<Button>() is Button b && !b.interactable) {
+            Engine.print("button " + name + " is off");
+            return;
+        }
         var m = target.GetType().GetMethod(method);
         var ps = m.GetParameters();
         var values = ps.Select((p, i) => i >= args.Length ? p.DefaultValue
@@ -90,7 +95,8 @@ public static class Host
 
     static T field<T>(string name, string fieldName)
     {
-        return find(name).Select(c => c.GetType().GetField(fieldName, Fields)?.GetValue(c)).OfType<T>().First();
+        return find(name).Select(c => c.GetType().GetField(fieldName, Fields)?.GetValue(c)).OfType<T>().FirstOrDefault()
+            ?? throw new ArgumentException("no " + typeof(T).Name + " " + fieldName + " on " + name);
     }
 
     /// <summary>A click on a board tile, delivered as the engine does (OnMouseDown).</summary>

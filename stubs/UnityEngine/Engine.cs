@@ -107,6 +107,7 @@ namespace UnityEngine
             Time.timeScale = 1f;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Application.platform = RuntimePlatform.LinuxPlayer;
+            Camera.screenAspect = 16f / 9f;
         }
 
         /// <summary>Takes a built object out of the scene: a prefab, whose messages never run.</summary>
