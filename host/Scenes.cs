@@ -95,7 +95,9 @@ public static class Scenes
     {
         var s = panel<SelectModeUI>("selectModePanel", parent, true);
         s.matchingPanel = panel("matchingPanel", s.gameObject);
-        fill(s, s.matchingPanel);
+        s.countdownTxt = add<Text>("countdownTxt", s.matchingPanel);
+        // The message and the close button stand beside the matching panel: an offline try shows them without it.
+        fill(s);
     }
 
     static RankRecordUI[] rows(string name, GameObject parent, int count)
