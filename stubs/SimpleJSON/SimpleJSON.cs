@@ -30,7 +30,6 @@ namespace SimpleJSON
         public static bool operator !=(JSONNode a, object b) { return !(a == b); }
         public override bool Equals(object obj) { return this == obj; }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return Value; }
     }
 
     public class JSONArray : JSONNode
@@ -45,7 +44,6 @@ namespace SimpleJSON
     {
         internal readonly Dictionary<string, JSONNode> fields = new Dictionary<string, JSONNode>();
         public override JSONNode this[string key] { get { return fields.TryGetValue(key, out var n) ? n : new JSONNode(); } }
-        public override JSONNode this[int index] { get { return index >= 0 && index < fields.Count ? fields.Values.ElementAt(index) : new JSONNode(); } }
         public override int Count { get { return fields.Count; } }
         protected override bool isMissing { get { return false; } }
     }

@@ -191,10 +191,7 @@ namespace UnityEngine
 
         static void deactivate(GameObject g)
         {
-            foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) {
-                _routines.RemoveAll(r => ReferenceEquals(r.owner, b));
-                if (b.awoken && b.enabled) send(b, "OnDisable");
-            }
+            foreach (var b in g.components.OfType<MonoBehaviour>()) _routines.RemoveAll(r => ReferenceEquals(r.owner, b));
             foreach (var t in g.transform.children.ToArray()) {
                 if (t.gameObject.active) deactivate(t.gameObject);
             }

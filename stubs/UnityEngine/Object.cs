@@ -78,7 +78,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -117,8 +116,6 @@ namespace UnityEngine
             _parent = p;
             p?.children.Add(this);
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
     }
 
     public class RectTransform : Transform

@@ -79,7 +79,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { _values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return _values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { _values[key] = value; }
-        public static bool HasKey(string key) { return _values.ContainsKey(key); }
         public static void DeleteAll() { _values.Clear(); }
 
         public static void Save()
