@@ -42,7 +42,7 @@ public static class Host
     /// <summary>Runs one command, then a frame (wait runs its own frames).</summary>
     public static void run(string line)
     {
-        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var w = named(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         if (w.Length == 0 || w[0].StartsWith("#")) return;
         switch (w[0]) {
             case "scene": SceneManager.LoadScene(w[1]); break;
@@ -59,6 +59,16 @@ public static class Host
             default: throw new ArgumentException("unknown command " + w[0]);
         }
         Engine.frame(0f);
+    }
+
+    /// <summary>A name may hold spaces (BattleBox 0): the longest run of words after the command that names something.</summary>
+    static string[] named(string[] w)
+    {
+        for (int j = w.Length - 2; j > 1; j--) {
+            string name = string.Join(" ", w, 1, j);
+            if (Engine.all().Any(g => g.name == name)) return new[] { w[0], name }.Concat(w.Skip(j + 1)).ToArray();
+        }
+        return w;
     }
 
     /// <summary>The live components named by their object's name or their type's name, active ones first.</summary>
