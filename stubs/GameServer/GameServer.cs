@@ -48,7 +48,6 @@ public static class GameServerApp
         }
         builder.WebHost.UseUrls(urls);
         var week = builder.Configuration["week"];
-        if (week != null) prevWeek(week); // fails early on a malformed id
         var seed = builder.Configuration["seed"];
         var store = seed == null ? new Store() : JsonSerializer.Deserialize<Store>(File.ReadAllText(seed), json) ?? new Store();
         foreach (var r in store.records) store.next_record_id = Math.Max(store.next_record_id, toInt(r.record_id) + 1);
@@ -86,7 +85,6 @@ public static class GameServerApp
 
         post("/register/{game}", (f, p) =>
         {
-            if (f("username") == "") return fail("Username is required");
             if (store.users.Any(u => u.username == f("username"))) return fail("Username already exists");
             var user = new User { user_id = uniqueId(f("user_id")), username = f("username"), user_pass = f("user_pass"), user_email = f("user_email"), account_type = toInt(f("account_type")) };
             store.users.Add(user);

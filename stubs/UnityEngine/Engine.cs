@@ -220,8 +220,7 @@ namespace UnityEngine
             }
             if (m == null) return false;
             try {
-                var result = m.Invoke(b, null);
-                if (result is IEnumerator e) startCoroutine(b, e);
+                m.Invoke(b, null);
             } catch (Exception e) {
                 error(e);
             }

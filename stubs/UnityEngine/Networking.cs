@@ -66,12 +66,9 @@ namespace UnityEngine.Networking
         internal override void receive(byte[] bytes)
         {
             base.receive(bytes);
-            // A PNG keeps its width and height at bytes 16 to 23, big-endian.
-            bool png = bytes.Length > 24 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G';
-            texture = new Texture2D(png ? be(bytes, 16) : 0, png ? be(bytes, 20) : 0) { name = _url };
+            // Nothing is drawn: the texture keeps the bytes' address as its name.
+            texture = new Texture2D(0, 0) { name = _url };
         }
-
-        static int be(byte[] b, int i) { return b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3]; }
     }
 
     public static class UnityWebRequestTexture

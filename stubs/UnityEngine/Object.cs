@@ -19,7 +19,6 @@ namespace UnityEngine
             return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return o != null; }
         public override bool Equals(object o) { return o is Object u ? this == u : o is null && this == null; }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
