@@ -63,6 +63,7 @@ public class GameRecorder : MonoBehaviour {
 
     public void endRecord() {
         _isRecording = false;
+        _isReplaying = false;
         if (Config.isBattleMode()) {
             Config.addWeeklyCups(getCups());
         }

@@ -117,13 +117,13 @@ public class BattleTests : GameTest
         Assert.Equal("bob12", text("start username 1"));
     }
 
-    // A server in week 2026-51; carol (u0) and p1 to p20 have cups in it and two earlier weeks.
+    // A server in week 2026-51; carol (u0) and p1 to p20 have cups in it and two earlier weeks; p1 recorded a level 1 round.
     void seeded()
     {
         string users = string.Join(",", Enumerable.Range(0, 21).Select(i => $"{{\"user_id\":\"u{i}\",\"username\":\"{(i == 0 ? "carol" : "p" + i)}\",\"user_pass\":\"secret\"}}"));
         string week = string.Join(",", Enumerable.Range(1, 20).Select(i => $"\"u{i}\":{50 + i}"));
         string file = Path.GetTempFileName();
-        File.WriteAllText(file, $"{{\"users\":[{users}],\"cups\":{{\"2026-51\":{{{week}}},\"2026-50\":{{\"u0\":90,\"u1\":120,\"u2\":10}},\"2026-49\":{{\"u5\":200}}}},"
+        File.WriteAllText(file, $"{{\"users\":[{users}],\"records\":[{{\"user_id\":\"u1\",\"chall_index\":\"1\",\"replay_data\":\"0,1,30|231,2,30\"}}],\"cups\":{{\"2026-51\":{{{week}}},\"2026-50\":{{\"u0\":90,\"u1\":120,\"u2\":10}},\"2026-49\":{{\"u5\":200}}}},"
             + "\"battles\":{\"u0\":[{\"username\":\"p1\",\"avatar_url\":\"0\",\"is_win\":1,\"cups\":3},{\"username\":\"p2\",\"avatar_url\":\"0\",\"is_win\":0,\"cups\":-1}]}}");
         app = startServer("--seed", file, "--week", "2026-51");
         File.Delete(file);
@@ -150,6 +150,20 @@ public class BattleTests : GameTest
         Assert.Equal(new[] { "0", "1", "0", "0", "0", "0" }, Enumerable.Range(0, 6).Select(i => text("award " + i)));
         run("click BattleCanvasHandler ClickBack", "wait 0.1");
         Assert.Equal("Title", Engine.sceneName);
+    }
+
+    // B3
+    [Fact]
+    public void OpponentReplayStopsWithTheBattleClock()
+    {
+        seeded();
+        run("click SelectModeUI ClickBattle", "wait 3.1");
+        score(1);
+        run("wait 240");
+        Assert.Equal("1 1", text("end dollar 0") + " " + text("end dollar 1"));
+        Assert.True(active("winner me") && !active("winner opponent"));
+        Assert.Equal("+3", text("moreCupsTxt"));
+        Assert.Equal(3, Config.weeklyCups);
     }
 
     // B4
