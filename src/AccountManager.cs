@@ -590,6 +590,7 @@ public class AccountManager : MonoBehaviour
         _user.avatar_url = n["data"]["avatar_url"];
         _user.user_data = n["data"]["user_data"];
         _user.user_exp = n["data"]["user_exp"].AsInt;
+        LIPBattle.UserData.setDataFromJsonNode(n["data"]);
     }
 
     public void restoreUserData()

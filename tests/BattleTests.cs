@@ -150,6 +150,18 @@ public class BattleTests : GameTest
         Assert.Equal(new[] { "0", "1", "0", "0", "0", "0" }, Enumerable.Range(0, 6).Select(i => text("award " + i)));
         run("click BattleCanvasHandler ClickBack", "wait 0.1");
         Assert.Equal("Title", Engine.sceneName);
+
+        // the game restarts with carol still logged in
+        string file = PlayerPrefs.path = Path.GetTempFileName();
+        PlayerPrefs.Save();
+        Engine.reset();
+        PlayerPrefs.load(file);
+        LIPBattle.UserData.user_id = "";
+        Engine.load("Title");
+        run("click SelectModeUI ClickLoadBattle", "wait 0.1", "click previousCupsPanel SetActive true");
+        Assert.Equal("carol <color=#4BFF04FF>(You)</color>", text("previous 1 usernameTxt"));
+        File.Delete(file);
+        PlayerPrefs.path = null;
     }
 
     // B3
