@@ -226,7 +226,8 @@ public static class Scenes
             box.winColor = _green;
             box.loseColor = _red;
         }
-        var weekly = fill(panel<WeeklyCupsUI>("weeklyCupsPanel", canvas, true));
+        var weekly = fill(panel<WeeklyCupsUI>("weeklyCupsPanel", canvas));
+        handler.weeklyCupsObject = weekly.gameObject;
         weekly.rankRecords = rows("rank", weekly.gameObject, 20);
         var previous = panel<PreviousCupsUI>("previousCupsPanel", canvas);
         previous.rankRecords = rows("previous", previous.gameObject, 10);

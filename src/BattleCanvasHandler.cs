@@ -3,10 +3,11 @@ using SimpleJSON;
 
 /// <summary>
 /// The Battle scene's controller: asks for the weekly battle result, starts a new week's cups, and
-/// shows the recent battles once a result is there.
+/// shows the recent battles and the weekly ranking (which posts the week's cups) once a result is there.
 /// </summary>
 public class BattleCanvasHandler : MonoBehaviour {
     public GameObject battleListObject;
+    public GameObject weeklyCupsObject;
 
     void Start () {
         AccountManager.instance.onGetBattleResult = onBattleResult;
@@ -28,6 +29,7 @@ public class BattleCanvasHandler : MonoBehaviour {
             }
         }
         battleListObject.SetActive(true);
+        weeklyCupsObject.SetActive(true);
     }
 
     public void ClickBack() {

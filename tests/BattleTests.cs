@@ -33,7 +33,7 @@ public class BattleTests : GameTest
     {
         device();
         account(method, name);
-        run("click SelectModeUI ClickLoadBattle", "wait 0.1");
+        run("click SelectModeUI ClickLoadBattle", "wait 0.2");
     }
 
     // B1
@@ -60,7 +60,7 @@ public class BattleTests : GameTest
         run("network off", "click SelectModeUI ClickBattle");
         Assert.Equal(L("netowrk_not_found"), text("infoTxt"));
         Assert.True(active("infoTxt") && active("closeButton"));
-        run("network on", "scene Battle", "wait 0.1", "click SelectModeUI ClickBattle", "wait 0.1");
+        run("network on", "scene Battle", "wait 0.2", "click SelectModeUI ClickBattle", "wait 0.1");
         Assert.True(active("matchingPanel") && active("closeButton") && Engine.sceneName == "Battle");
         Assert.Equal("No opponent found", text("infoTxt"));
     }
@@ -97,7 +97,7 @@ public class BattleTests : GameTest
         Assert.Equal($"+{bonus} +2 +3", text("moreRubyTxt") + " " + text("moreExpTxt") + " " + text("moreCupsTxt"));
         Assert.Equal(30 + bonus, Config.getRuby());
         Assert.Equal(3, Config.weeklyCups);
-        run("click BattleEndGUI ClickBack", "wait 0.1");
+        run("click BattleEndGUI ClickBack", "wait 0.2");
         Assert.Equal("bob12 <color=#4BFF04FF>(You)</color>", text("rank 0 usernameTxt"));
         Assert.Equal("3", text("rank 0 cupsTxt"));
 
@@ -158,7 +158,7 @@ public class BattleTests : GameTest
         PlayerPrefs.load(file);
         LIPBattle.UserData.user_id = "";
         Engine.load("Title");
-        run("click SelectModeUI ClickLoadBattle", "wait 0.1", "click previousCupsPanel SetActive true");
+        run("click SelectModeUI ClickLoadBattle", "wait 0.2", "click previousCupsPanel SetActive true");
         Assert.Equal("carol <color=#4BFF04FF>(You)</color>", text("previous 1 usernameTxt"));
         File.Delete(file);
         PlayerPrefs.path = null;
@@ -185,22 +185,24 @@ public class BattleTests : GameTest
         seeded();
         Config.weeklyCups = 5;
         AccountManager.lastSendingBattleResultTime = 0;
-        run("scene Battle", "wait 0.1", "click myCupsPanel SetActive true");
+        run("scene Battle", "wait 0.2", "click myCupsPanel SetActive true");
         Assert.Equal("0", text("myCupsTxt"));
         Assert.Equal("1", text("award 1"));
         Assert.Equal(5, Config.weeklyCups);
         PlayerPrefs.SetInt("weeklycup_last_update", Config.getCurrentTimeStamp() - 601);
-        run("scene Battle", "wait 0.1");
+        run("scene Battle", "wait 0.2");
         Assert.Equal("5", text("myCupsTxt"));
 
         AccountManager.currentWeeklyCupsId = "2026-50";
         AccountManager.lastSendingBattleResultTime = 0;
-        run("scene Battle", "wait 0.1", "click myCupsPanel SetActive true");
+        PlayerPrefs.SetInt("weeklycup_last_update", 0);
+        run("scene Battle", "wait 0.2", "click myCupsPanel SetActive true");
+        Assert.Equal("0", text("myCupsTxt"));
         Assert.Equal("2", text("award 1"));
         Assert.Equal(0, Config.weeklyCups);
         Assert.Equal("2026-51", AccountManager.currentWeeklyCupsId);
         Config.weeklyCups = 80;
-        run("scene Battle", "wait 0.1");
+        run("scene Battle", "wait 0.2");
         Assert.Equal(L("your_rank_2dot") + "1", text("myRankTxt"));
         Assert.False(active("noRankNotice"));
     }
