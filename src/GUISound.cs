@@ -51,6 +51,7 @@ public class GUISound:MonoBehaviour{
 		isMusic = false;
 		PlayerPrefs.SetString("music_on", "off");
 		stopBgMusic();
+		stopSound(bgBattle);
 	}
 	
 	public void turnOnSound(){

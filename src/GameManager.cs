@@ -344,9 +344,7 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 1;
 			winPanel.SetActive(true);
 			
-			if(Config.getGameMode() != 1) {
-				_calculateTheStars();
-			}
+			_calculateTheStars();
 			
 			_calculateTheBonuses();
 			_animateUpdateStars();
@@ -390,6 +388,7 @@ public class GameManager : MonoBehaviour {
 		else {
 			PlaySound.instance.playGameOver();
 			failPanel.SetActive(true);
+			Time.timeScale = 1;
 			Invoke("_showAds", 0.5f);
 		}
 		//update score to leader board

@@ -129,6 +129,10 @@ public class MainTests : GameTest
             run("wait 3");
             Assert.Equal(stars, Enumerable.Range(0, 3).Count(i => active("star " + i)));
         }
+        start(1);
+        clearBoard();
+        run("wait 3");
+        Assert.Equal(3, Enumerable.Range(0, 3).Count(i => active("star " + i)));
     }
 
     // M3
@@ -149,6 +153,8 @@ public class MainTests : GameTest
         Assert.Equal("off", PlayerPrefs.GetString("sound_on"));
         Assert.Equal("4:17", text("timeSecondTxt"));
         Assert.False(active("pausedPanel"));
+        run("click PlaySound playBattleMusic", "toggle PausedHandler tgMusic off", "click PausedHandler ClickToggleMusic tgMusic");
+        Assert.True(logged("sound bgBattle stopped"));
     }
 
     // M5
@@ -166,6 +172,8 @@ public class MainTests : GameTest
         Assert.True(active("failPanel"));
         Assert.False(active("saveMePanel"));
         Assert.True(logged("sound gameOver"));
+        run("wait 1");
+        Assert.False(GameManager.instance.IsInvoking("_showAds"));
     }
 
     // M6
