@@ -56,7 +56,7 @@ public class LangEs:LangStore
 		words.Add("level",@"Nivel");
 		words.Add("you_won",@"¡GANASTE!");
 		words.Add("you_lost",@"¡PERDISTE!");
-		words.Add("thank_you",@"T¡Gracias!");
+		words.Add("thank_you",@"¡Gracias!");
 		words.Add("best_score",@"Mejor puntuación");
 		words.Add("classic",@"CLÁSICO");
 		words.Add("comfortable",@"CÓMODO");

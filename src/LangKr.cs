@@ -27,8 +27,7 @@ public class LangKr:LangStore
 		words.Add("rate_us_5_stars_10_rubies",@"Rate our game for 10 rubies");
 		words.Add("10_seconds_more",@"시간이 더 필요하십니까?");
 		words.Add("next_level",@"다음 레벨");
-		// Each key maps to its own value; two keys may share the same text without any conflict.
-		words.Add("buy_now",@"다음 레벨");
+		words.Add("buy_now",@"지금 구매");
 		words.Add("welcome_to_lucky_shop",@"럭키 상점에 오신것을 환영합니다!");
 		words.Add("bomb_intro",@"Bomb: to destroy anything you need!");
 		words.Add("lucky_leaf_intro",@"Lucky Leaf: make all of mystery box higher value!");

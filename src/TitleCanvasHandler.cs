@@ -68,6 +68,7 @@ public class TitleCanvasHandler : MonoBehaviour {
             }else{
                 if(settingPanel.activeSelf){   
 	    				settingPanel.SetActive(false);
+                        updateUIScoreLevel();
                         GUISound.instance.playTouch();
                 }else{
                         Application.Quit();

@@ -68,6 +68,8 @@ public class TitleTests : GameTest
         Assert.Equal("BẮT ĐẦU", text("txt_start"));
         Assert.False(active("languagePanel"));
         Assert.Equal("vi", text("langCodeTxt"));
+        run("click lang_kr ClickMe");
+        Assert.NotEqual(Lang.instance.getText("next_level"), Lang.instance.getText("buy_now"));
     }
 
     // T4
