@@ -376,14 +376,14 @@ public class AccountManager : MonoBehaviour
 		_isSendingData = false;
         if (w.isNetworkError || w.isHttpError)
         {
-            onGetBattleInfo(false, w.error);
+            onGetBattleInfo?.Invoke(false, w.error);
         }
         else
         {
             JSONNode n = JSON.Parse(w.downloadHandler.text);
             if (n["errorcode"].AsInt == 0)
             {
-                onGetBattleInfo(false, n["message"]);
+                onGetBattleInfo?.Invoke(false, n["message"]);
             }else{
                 JSONNode data = n["data"];
 
@@ -395,7 +395,7 @@ public class AccountManager : MonoBehaviour
                 _opponent.avatar_url = data["avatar_url"];
                 _opponent.user_exp = data["user_exp"].AsInt;
 
-                onGetBattleInfo(true);
+                onGetBattleInfo?.Invoke(true);
             }
         }
 	}

@@ -179,6 +179,8 @@ public class BattleEndGUI : MonoBehaviour {
     public void ClickCloseMatching(){
         PlaySound.instance.playTouch();
         matchingPanel.SetActive(false);
+        CancelInvoke("showCloseButton");
+        AccountManager.instance.onGetBattleInfo = null;
     }
     private void showCloseButton(){
         closeButton.SetActive(true);

@@ -70,6 +70,8 @@ public class SelectModeUI : MonoBehaviour {
     public void ClickCloseMatching(){
         GUISound.instance.playTouch();
         matchingPanel.SetActive(false);
+        CancelInvoke("showCloseButton");
+        AccountManager.instance.onGetBattleInfo = null;
     }
 
     public void onBattleCallBack(bool isSuccess, string message){

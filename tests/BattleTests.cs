@@ -169,6 +169,11 @@ public class BattleTests : GameTest
     public void OpponentReplayStopsWithTheBattleClock()
     {
         seeded();
+        // the matching panel is closed before the reply: the reply is dropped
+        find<SelectModeUI>().ClickBattle();
+        find<SelectModeUI>().ClickCloseMatching();
+        run("wait 6");
+        Assert.True(Engine.sceneName == "Battle" && !active("closeButton"));
         run("click SelectModeUI ClickBattle", "wait 3.1");
         score(1);
         run("wait 240");
@@ -176,6 +181,10 @@ public class BattleTests : GameTest
         Assert.True(active("winner me") && !active("winner opponent"));
         Assert.Equal("+3", text("moreCupsTxt"));
         Assert.Equal(3, Config.weeklyCups);
+        find<BattleEndGUI>().ClickReplay();
+        find<BattleEndGUI>().ClickCloseMatching();
+        run("wait 6");
+        Assert.True(active("winner me") && !active("battleStartUI"));
     }
 
     // B4
