@@ -462,7 +462,6 @@ public class AccountManager : MonoBehaviour
 		string url = apiURL +"getweekly_battle_result/"+ _user.user_id + "/" + currentWeeklyCupsId;
 		var w = UnityWebRequest.Post(url, form);
 		yield return w.SendWebRequest();
-		_isSendingData = false;
         if (!w.isNetworkError && !w.isHttpError)
         {
             JSONNode n = JSON.Parse(w.downloadHandler.text);
