@@ -149,6 +149,7 @@ public class AccountManager : MonoBehaviour
             PlayerPrefs.SetString("classic_string_target", w.downloadHandler.text);
             _proccessClassicString(w.downloadHandler.text);
         }
+        w.Dispose();
     }
     #endregion
     public void updateUIUsername()
@@ -319,6 +320,7 @@ public class AccountManager : MonoBehaviour
                 saveDataToServer(true);
             }
         }
+		w.Dispose();
 	}
 
 	IEnumerator ProcessSendLogin(string username, string user_pass)
@@ -350,6 +352,7 @@ public class AccountManager : MonoBehaviour
                 updateUIUsername();
             }
         }
+		w.Dispose();
 	}
 
     #endregion
@@ -398,6 +401,7 @@ public class AccountManager : MonoBehaviour
                 onGetBattleInfo?.Invoke(true);
             }
         }
+		w.Dispose();
 	}
     #endregion
 
@@ -424,6 +428,7 @@ public class AccountManager : MonoBehaviour
         {
             onGetWeeklyList(w.downloadHandler.text);
         }
+		w.Dispose();
 	}
 
     /// <summary>
@@ -472,6 +477,7 @@ public class AccountManager : MonoBehaviour
                 }
             }
         }
+		w.Dispose();
 	}
 
     #endregion
@@ -519,6 +525,7 @@ public class AccountManager : MonoBehaviour
 				updateUIUsername();
 			}
 		}
+		w.Dispose();
 	}
     
     /// <summary>
@@ -557,6 +564,7 @@ public class AccountManager : MonoBehaviour
                 }
 			}
 		}
+		w.Dispose();
 	}
 
     void _updateStringToUserData(string jsonString, JSONNode n)
@@ -634,6 +642,7 @@ public class AccountManager : MonoBehaviour
 			}
 		}
 		_isBackgroundSave = false;
+		w.Dispose();
 	}
 
 	public void autoUpdateToServer()

@@ -54,5 +54,6 @@ public class AvatarLoader : MonoBehaviour
                 ProfileInfoUI.avatarSprite = tSprite;
             }
         }
+        www.Dispose();
 	}
 }

@@ -83,6 +83,7 @@ public class GameRecorder : MonoBehaviour {
         string url = AccountManager.instance.apiURL + "saverecord/" + AccountManager.instance.getUserID();
         var w = UnityWebRequest.Post(url, form);
         yield return w.SendWebRequest();
+        w.Dispose();
     }
 
     private string _record2String(List<int[]> record) {

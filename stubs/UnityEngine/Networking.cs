@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         static readonly HttpClient _http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         string _url;
@@ -46,6 +46,8 @@ namespace UnityEngine.Networking
             }
             return new UnityWebRequestAsyncOperation { isDone = true };
         }
+
+        public void Dispose() { _body?.Dispose(); }
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation { }
