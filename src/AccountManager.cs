@@ -110,14 +110,14 @@ public class AccountManager : MonoBehaviour
     void _loadClassicTarget () {
         string sClassicTarget = PlayerPrefs.GetString("classic_string_target", "");
         if (sClassicTarget != "") {
-            _proccessClassicString(sClassicTarget);
+            _processClassicString(sClassicTarget);
         }
         if (Config.isConnectedInternet()) {
             StartCoroutine(_sendGetClassicTargets());
         }
     }
 
-    void _proccessClassicString(string sData) {
+    void _processClassicString(string sData) {
         int levelCount = 1001;
 
         JSONArray jData = JSON.Parse(sData) as JSONArray;
@@ -134,7 +134,7 @@ public class AccountManager : MonoBehaviour
     void _loadLocalClassicTarget()
     {
         TextAsset assetJSON = Resources.Load("classic/goldminer_classic_target") as TextAsset;
-        _proccessClassicString(assetJSON.text);
+        _processClassicString(assetJSON.text);
     }
 
     IEnumerator _sendGetClassicTargets() {
@@ -147,7 +147,7 @@ public class AccountManager : MonoBehaviour
         _isSendingData = false;
         if (!w.isNetworkError && !w.isHttpError) {
             PlayerPrefs.SetString("classic_string_target", w.downloadHandler.text);
-            _proccessClassicString(w.downloadHandler.text);
+            _processClassicString(w.downloadHandler.text);
         }
         w.Dispose();
     }

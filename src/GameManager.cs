@@ -54,7 +54,7 @@ public class GameManager : MonoBehaviour {
 	private int _maxPic = 30;
 	public GameObject[] boardPrefabs;
 	
-	private int[] bonusNumers = new int[3];
+	private int[] bonusNumbers = new int[3];
 	
 	//for win
 	public GameObject[] stars;
@@ -65,7 +65,7 @@ public class GameManager : MonoBehaviour {
 	private int _starNumCount = 0;
 	
 	public PicBoardChallenge boardChallengePrefab;
-	private PicBoardChallenge _boarChallenge;
+	private PicBoardChallenge _boardChallenge;
 	private int _autoTimeCheck = 0;
 	
 	private int _scoreCount = 0;
@@ -107,9 +107,9 @@ public class GameManager : MonoBehaviour {
 		
 		// Challenge and battle boards override the classic picture count and time limit.
 		if(Config.isChallengeMode() || Config.isBattleMode()) {
-			_boarChallenge = Instantiate(boardChallengePrefab);
-			_maxPic = _boarChallenge.getMaxPic();
-			timeLineMax = _boarChallenge.getNumberOfSeconds();
+			_boardChallenge = Instantiate(boardChallengePrefab);
+			_maxPic = _boardChallenge.getMaxPic();
+			timeLineMax = _boardChallenge.getNumberOfSeconds();
 		}
 		
 		updateRubyGUI();
@@ -147,7 +147,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	public int[,] generateChallengePicInfos() {
-		return _boarChallenge.generatePicInfos();
+		return _boardChallenge.generatePicInfos();
 	}
 	
 	public int getMaxPic() {
@@ -279,21 +279,21 @@ public class GameManager : MonoBehaviour {
 	
 	private void _calculateTheBonuses() {
 		//level clear
-		bonusNumers[0] = Config.getCurrentLevel();
-		if(bonusNumers[0] > 3) {
-			bonusNumers[0] = 3;
+		bonusNumbers[0] = Config.getCurrentLevel();
+		if(bonusNumbers[0] > 3) {
+			bonusNumbers[0] = 3;
 		}
 		if(Config.getGameMode() == 1) {
-			bonusNumers[1] = Config.getGameDifficulty();
+			bonusNumbers[1] = Config.getGameDifficulty();
 			// Mode 1 uses a fixed time bonus of 2 in place of stars.
-			bonusNumers[2] = 2;
+			bonusNumbers[2] = 2;
 		}
 		else {
-			bonusNumers[1] = Config.getGameDifficulty();
-			bonusNumers[2] = _starNum;
+			bonusNumbers[1] = Config.getGameDifficulty();
+			bonusNumbers[2] = _starNum;
 		}
 		
-		Config.addRuby(bonusNumers[0] + bonusNumers[1] + bonusNumers[2]);
+		Config.addRuby(bonusNumbers[0] + bonusNumbers[1] + bonusNumbers[2]);
 		updateRubyGUI();
 	}
 	
@@ -317,13 +317,13 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	private void _animateRubyBonusCounting() {
-		txtBonuses[_bonusCount].text = "+" + bonusNumers[_bonusCount].ToString();
+		txtBonuses[_bonusCount].text = "+" + bonusNumbers[_bonusCount].ToString();
 		
 		PlaySound.instance.playCatchedDiamond();
 		
 		_bonusCount++;
 		
-		// Exactly three bonus lines are shown, matching bonusNumers and the first three
+		// Exactly three bonus lines are shown, matching bonusNumbers and the first three
 		// txtBonuses.
 		if(_bonusCount >= 3) {
 			CancelInvoke("_animateRubyBonusCounting");

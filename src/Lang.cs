@@ -12,7 +12,7 @@ public class Lang : MonoBehaviour {
 	public string defaultLanguageCode = "en"; //default language code for this app
 	
 	private string _langCode = "en";
-	private LangStore _langProvider, _langProvider2;
+	private LangStore _langProvider, _fallbackLangProvider;
 	
 	public Text[] txtLangs;
 	/// <summary>
@@ -134,9 +134,9 @@ public class Lang : MonoBehaviour {
 		_langProvider.initLang();
 		
 		// The English fallback is built only once and kept across language changes.
-		if(_langProvider2 == null) {
-			_langProvider2 = new LangEn();
-			_langProvider2.initLang();
+		if(_fallbackLangProvider == null) {
+			_fallbackLangProvider = new LangEn();
+			_fallbackLangProvider.initLang();
 		}
 	}
 	
@@ -149,8 +149,8 @@ public class Lang : MonoBehaviour {
 			return _langProvider.words[key];
 		}
 		
-		if(_langProvider2.words.ContainsKey(key)){
-			return _langProvider2.words[key];
+		if(_fallbackLangProvider.words.ContainsKey(key)){
+			return _fallbackLangProvider.words[key];
 		}
 		
 		// Used when a key is missing from both the current language and English.

@@ -11,9 +11,9 @@ public class LegendCupsPanel : MonoBehaviour {
     // Use this for initialization
     void Start () {
         if( AccountManager.lastWeeklyCupsInfo != ""){
-            var profile_info_raw = SimpleJSON.JSON.Parse(AccountManager.lastWeeklyCupsInfo);
-            if(profile_info_raw["data"]["legends"] != null){
-                var legends = profile_info_raw["data"]["legends"];
+            var weekly_cups_raw = SimpleJSON.JSON.Parse(AccountManager.lastWeeklyCupsInfo);
+            if(weekly_cups_raw["data"]["legends"] != null){
+                var legends = weekly_cups_raw["data"]["legends"];
                 // Shows at most as many entries as there are record slots, so extra legends are
                 // dropped.
                 int max_item = Mathf.Min( rankRecords.Length, legends.Count );

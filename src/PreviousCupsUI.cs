@@ -11,9 +11,9 @@ public class PreviousCupsUI : MonoBehaviour {
     // Use this for initialization
     void Start () {
         if( AccountManager.lastWeeklyCupsInfo != ""){
-            var profile_info_raw = SimpleJSON.JSON.Parse(AccountManager.lastWeeklyCupsInfo);
-            if(profile_info_raw["data"]["weekly_ranks"] != null){
-                var ranks = profile_info_raw["data"]["weekly_ranks"];
+            var weekly_cups_raw = SimpleJSON.JSON.Parse(AccountManager.lastWeeklyCupsInfo);
+            if(weekly_cups_raw["data"]["weekly_ranks"] != null){
+                var ranks = weekly_cups_raw["data"]["weekly_ranks"];
                 int max_item = Mathf.Min( rankRecords.Length, ranks.Count );
                 for(int i=0;i<max_item;i++){
                     rankRecords[i].gameObject.SetActive(true);

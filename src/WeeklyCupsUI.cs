@@ -56,8 +56,8 @@ public class WeeklyCupsUI : MonoBehaviour {
         _lastupdate = Config.getCurrentTimeStamp();
         loadingObject.SetActive(false);
         _dataString = dataString;
-        var profile_info_raw = SimpleJSON.JSON.Parse(dataString);
-        var me = profile_info_raw["data"]["me"];
+        var weekly_cups_raw = SimpleJSON.JSON.Parse(dataString);
+        var me = weekly_cups_raw["data"]["me"];
         // A rank of 0, or a missing rank, means the player is not ranked this round.
         if(me["rank"].AsInt == 0){
             myRankTxt.text = Lang.instance.getText("no_rank_round");
@@ -75,7 +75,7 @@ public class WeeklyCupsUI : MonoBehaviour {
         }
 
         myCupsTxt.text = me["weekly_cups"];
-        var rows = profile_info_raw["data"]["rows"];
+        var rows = weekly_cups_raw["data"]["rows"];
         // At most 20 rows are shown, and rankRecords needs at least 20 slots if the server sends
         // that many.
         for(int i=0;i<20;i++){
