@@ -24,7 +24,7 @@ public class AccountManager : MonoBehaviour
 
     public static int accountType
     {
-        get { return PlayerPrefs.GetInt("account_type", (int)Config.GUEST); }
+        get { return PlayerPrefs.GetInt("account_type", Config.GUEST); }
         set { PlayerPrefs.SetInt("account_type", value); }
     }
 
@@ -218,7 +218,7 @@ public class AccountManager : MonoBehaviour
             return;
         }
         _isSendingData = true;
-        accountType = (int)Config.GOOGLE;
+        accountType = Config.GOOGLE;
         StartCoroutine(ProcessSendLoginOrRegister(userid, username, avatarURL));
     }
 
@@ -226,8 +226,8 @@ public class AccountManager : MonoBehaviour
         isLogined = false;
         updateUIUsername();
 
-        if (accountType == (int)Config.GOOGLE) {
-            accountType = (int)Config.GUEST;
+        if (accountType == Config.GOOGLE) {
+            accountType = Config.GUEST;
         }
         avatarURLNew = "";
     }
@@ -285,7 +285,7 @@ public class AccountManager : MonoBehaviour
 		form.AddField("user_pass",user_pass);
 		form.AddField("user_email",user_email);
 		form.AddField("user_id",user_id);
-		form.AddField("account_type",0);
+		form.AddField("account_type",Config.GUEST);
 		if (Config.isIOS()) {
 			form.AddField("platform","ios");
 		} else if (Config.isAndroid()) {
@@ -492,7 +492,7 @@ public class AccountManager : MonoBehaviour
 		form.AddField("user_id",userid);
 		form.AddField("username",username);
         form.AddField("avatar_url", avatarURL);
-		form.AddField("account_type", (int)Config.GOOGLE);
+		form.AddField("account_type", Config.GOOGLE);
 		if (Config.isIOS()) {
 			form.AddField("platform","ios");
 		} else if (Config.isAndroid()) {

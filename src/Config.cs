@@ -275,8 +275,7 @@ public class Config {
     // Calcualte Exp of the Level
     public static int levelExp {
         get {
-            float r_exp = exp;
-            return (int) (0.5f*Mathf.Sqrt(r_exp));
+            return (int) (0.5f*Mathf.Sqrt(exp));
         }
     }
 
@@ -474,7 +473,7 @@ public class Config {
     // Will update avatar on next load scene
     // will not refresh ui automation, used for loadOtherScene function only.
     public static bool needUpdateAvatar {
-        get { return (((int) PlayerPrefs.GetInt("need_update_avatar", 0)) == 1 ? true : false); }
+        get { return ((PlayerPrefs.GetInt("need_update_avatar", 0) == 1) ? true : false); }
         set {
             if (value) {
                 PlayerPrefs.SetInt("need_update_avatar", 1);

@@ -406,7 +406,7 @@ public class GameManager : MonoBehaviour {
 	
 	public void updateUITimeLine(){
 		// Example: 150 of 300 seconds left gives a bar width of 114.
-		float barWidth = (float)timeLineCurrent / (float)timeLineMax * timeLineMaxBarWidth;
+		float barWidth = (float)timeLineCurrent / timeLineMax * timeLineMaxBarWidth;
 		timeLineBar.sizeDelta = new Vector2(barWidth, timeLineBar.sizeDelta.y);
 		
 		// 75 seconds shows as "1:15". A value at or below zero makes both parts zero or negative.
