@@ -48,7 +48,6 @@ public class AccountTests : GameTest
         return SimpleJSON.JSON.Parse(new HttpClient().PostAsync(Scenes.apiURL + "login/1", form).Result.Content.ReadAsStringAsync().Result)["data"]["user_data"]["total_ruby"].AsInt;
     }
 
-    // A1
     [Fact]
     public void RegisterLogoutLoginAndGoogleLoginThroughTheAccountPanel()
     {
@@ -72,7 +71,6 @@ public class AccountTests : GameTest
         Assert.Equal(Config.GUEST, AccountManager.accountType);
     }
 
-    // A1
     [Fact]
     public void BadInputIsRefusedBeforeSendingAndFailedRepliesAreShown()
     {
@@ -96,7 +94,6 @@ public class AccountTests : GameTest
         Assert.True(AccountManager.isLogined);
     }
 
-    // A2
     [Fact]
     public void LoginRestoresServerRubiesOrSavesLocalOnesAndFlaggedChangesAreSavedEvery30s()
     {
@@ -128,7 +125,6 @@ public class AccountTests : GameTest
         Assert.Equal("Data saved", text("messageTxt"));
     }
 
-    // A3
     [Fact]
     public void ProfileShowsNameAndAvatarFromResourcesOrUrl()
     {
@@ -163,7 +159,6 @@ public class AccountTests : GameTest
         run("click AccountGUI ClickLogout");
     }
 
-    // A4
     [Fact]
     public void ClassicTargetFollowsTheFormulaThenItsLinearTail()
     {

@@ -36,7 +36,6 @@ public class BattleTests : GameTest
         run("click SelectModeUI ClickLoadBattle", "wait 0.2");
     }
 
-    // B1
     [Fact]
     public void BattleOpensForLoggedInPlayersElseTheAccountPanel()
     {
@@ -51,7 +50,6 @@ public class BattleTests : GameTest
         Assert.True(Engine.sceneName == "Battle" && Config.isBattleMode());
     }
 
-    // B2
     [Fact]
     public void MatchmakingWithoutNetworkOrOpponentShowsMessageAndClose()
     {
@@ -65,7 +63,6 @@ public class BattleTests : GameTest
         Assert.Equal("No opponent found", text("infoTxt"));
     }
 
-    // B2 B3 M6
     [Fact]
     public void ChallengeRecordIsMetInBattleWithResultRewardsCupsAndListings()
     {
@@ -130,7 +127,6 @@ public class BattleTests : GameTest
         battle("carol");
     }
 
-    // B4
     [Fact]
     public void BattleSceneListsBattlesRankingsLegendsAndAwards()
     {
@@ -164,7 +160,6 @@ public class BattleTests : GameTest
         PlayerPrefs.path = null;
     }
 
-    // B3
     [Fact]
     public void OpponentReplayStopsWithTheBattleClock()
     {
@@ -187,7 +182,6 @@ public class BattleTests : GameTest
         Assert.True(active("winner me") && !active("battleStartUI"));
     }
 
-    // B4
     [Fact]
     public void AwardIsCountedOncePerNewWeekAndRankingIsCachedTenMinutes()
     {

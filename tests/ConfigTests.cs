@@ -4,14 +4,12 @@ using Xunit;
 
 public class ConfigTests : GameTest
 {
-    // X3
     [Fact]
     public void DisplayWithSuffixPicksTheEnglishOrdinal()
     {
         Assert.Equal(new[] { "1st", "2nd", "3rd", "11th", "112th", "21st" }, new[] { 1, 2, 3, 11, 112, 21 }.Select(n => n.DisplayWithSuffix()));
     }
 
-    // X4
     [Fact]
     public void LevelsAndTargetsAreKeptPerModeAndDifficultyAndCapped()
     {
@@ -33,7 +31,6 @@ public class ConfigTests : GameTest
         Assert.Equal(2010, Config.getTargetDollar());
     }
 
-    // X4
     [Fact]
     public void RubiesBombsHighScoreAndExpFollowTheirLimits()
     {
@@ -53,7 +50,6 @@ public class ConfigTests : GameTest
         Assert.Equal((5, 144), (Config.levelExp, Config.calculateNextLevel()));
     }
 
-    // X4
     [Fact]
     public void WeeklyAwardsAreCountedPerRankBand()
     {

@@ -42,7 +42,6 @@ public class MainTests : GameTest
         return done;
     }
 
-    // M1
     [Fact]
     public void RoundsStartWithTheirSecondsPicturesBoardAndLabel()
     {
@@ -68,7 +67,7 @@ public class MainTests : GameTest
         Assert.All(tiles(), p => Assert.Contains(p.getX(), new[] { 1, 4, 5, 8 }));
     }
 
-    // M2: the joining rule's corner cases
+    // the joining rule's corner cases
     [Fact]
     public void EqualPicturesClearOnlyWhenThreeSegmentsJoinThem()
     {
@@ -85,7 +84,6 @@ public class MainTests : GameTest
         Assert.NotNull(tile(2, 3));
     }
 
-    // M2
     [Fact]
     public void StuckBoardIsShuffled()
     {
@@ -99,7 +97,6 @@ public class MainTests : GameTest
         Assert.All(tiles(), p => Assert.Equal("pics/animal2/" + p.getPicIndex(), p.GetComponent<SpriteRenderer>().sprite.name));
     }
 
-    // M2, M4
     [Fact]
     public void ClearedBoardWinsWithStarsBonusesAndNextLevel()
     {
@@ -118,7 +115,7 @@ public class MainTests : GameTest
         Assert.Equal("Title", Engine.sceneName);
     }
 
-    // M4: stars by the seconds left
+    // stars by the seconds left
     [Fact]
     public void StarsFollowTheSecondsLeft()
     {
@@ -135,7 +132,6 @@ public class MainTests : GameTest
         Assert.Equal(3, Enumerable.Range(0, 3).Count(i => active("star " + i)));
     }
 
-    // M3
     [Fact]
     public void PauseStopsTheClockAndThePauseMenuWorks()
     {
@@ -157,7 +153,6 @@ public class MainTests : GameTest
         Assert.True(logged("sound bgBattle stopped"));
     }
 
-    // M5
     [Fact]
     public void TimeOutOffersExtraTimeOnceThenFails()
     {
@@ -176,7 +171,6 @@ public class MainTests : GameTest
         Assert.False(GameManager.instance.IsInvoking("_showAds"));
     }
 
-    // M6
     [Fact]
     public void EachChallengeLevelLaysItsPattern()
     {
@@ -190,7 +184,6 @@ public class MainTests : GameTest
         }
     }
 
-    // M6
     [Fact]
     public void OnlyAnUnpausedRoundIsSentToTheServer()
     {
@@ -213,7 +206,6 @@ public class MainTests : GameTest
         }
     }
 
-    // X5
     [Fact]
     public void EffectsVanishAfterThreeSecondsAndBackgroundFollowsMode()
     {

@@ -3,7 +3,6 @@ using Xunit;
 
 public class OtherPartsTests : GameTest
 {
-    // X1
     [Fact]
     public void TestObLogsMatrixStringAndMatrixReadBack()
     {
@@ -13,7 +12,6 @@ public class OtherPartsTests : GameTest
             Engine.log.GetRange(1, 5));
     }
 
-    // X2
     [Fact]
     public void LinerLineFollowsItsEndPoint()
     {

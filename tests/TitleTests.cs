@@ -8,7 +8,6 @@ public class TitleTests : GameTest
 {
     static bool on(string name) { return find<Toggle>(name).isOn; }
 
-    // T1
     [Fact]
     public void TitleOpensWithMusicRubiesLevelsAndSavedSwitches()
     {
@@ -23,7 +22,6 @@ public class TitleTests : GameTest
         Assert.Equal(new[] { false, false, false, true, false }, new[] { "easy", "normal", "hard", "very_hard", "super_hard" }.Select(on));
     }
 
-    // T2
     [Fact]
     public void SettingsSaveDifficultyAndSwitchesThatOutliveAReload()
     {
@@ -47,7 +45,6 @@ public class TitleTests : GameTest
         Assert.True(logged("sound bgMusic"));
     }
 
-    // T3
     [Fact]
     public void LanguageFollowsTheSystemThenAButtonRepaintsAndSaves()
     {
@@ -72,7 +69,6 @@ public class TitleTests : GameTest
         Assert.NotEqual(Lang.instance.getText("next_level"), Lang.instance.getText("buy_now"));
     }
 
-    // T4
     [Fact]
     public void HelpCyclesThreePagesAndCloses()
     {
@@ -85,7 +81,6 @@ public class TitleTests : GameTest
         Assert.False(active("helpPanel"));
     }
 
-    // T5
     [Fact]
     public void GiftBoxFreeRubyBoxesAndRewardNotificationGiveRubies()
     {
@@ -122,7 +117,6 @@ public class TitleTests : GameTest
         Assert.Equal("+2", text("rewardedTxt"));
     }
 
-    // T6
     [Fact]
     public void RateAndShareLinksFollowThePlatform()
     {
@@ -137,7 +131,6 @@ public class TitleTests : GameTest
         Assert.True(logged("open " + Config.facebookShareURL));
     }
 
-    // T7
     [Fact]
     public void BackKeyClosesFreeRubyPanelThenSettingsThenQuits()
     {
@@ -151,7 +144,6 @@ public class TitleTests : GameTest
         Assert.True(logged("quit") && Engine.quit);
     }
 
-    // T8
     [Fact]
     public void ChooseLevelIsRecordedAndStartOpensMainInThatMode()
     {
@@ -163,7 +155,6 @@ public class TitleTests : GameTest
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameManager>());
     }
 
-    // T9
     [Fact]
     public void LeaderboardAndAchievementButtonsRun()
     {
